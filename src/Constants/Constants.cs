@@ -14,4 +14,8 @@ namespace MamClient2.UserStation.Constants
     public class UIExtensionSiteNames : MamClient2.Infrastructure.Interface.Constants.UIExtensionSiteNames
     {
     }
+
+    public class StationTitles : MamClient2.Infrastructure.Interface.Constants.StationTitles
+    {
+    }
 }
