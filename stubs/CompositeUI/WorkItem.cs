@@ -46,7 +46,6 @@ namespace Microsoft.Practices.CompositeUI
 
     public class WorkItem
     {
-        private WorkItem _parent;
         private readonly List<Subscription> _subscriptions = new List<Subscription>();
 
         public WorkItem()
@@ -64,15 +63,11 @@ namespace Microsoft.Practices.CompositeUI
         public WorkspaceCollection Workspaces { get; private set; }
         public CommandCollection Commands { get; private set; }
 
-        internal WorkItem Parent
-        {
-            get { return _parent; }
-            set { _parent = value; }
-        }
+        internal WorkItem Parent { get; set; }
 
         private WorkItem Root
         {
-            get { return _parent == null ? this : _parent.Root; }
+            get { return Parent == null ? this : Parent.Root; }
         }
 
         /// <summary>Runs once the WorkItem has joined its parent.</summary>
@@ -229,14 +224,13 @@ namespace Microsoft.Practices.CompositeUI
     public class ManagedObjectCollection
     {
         private readonly WorkItem _workItem;
-        private readonly List<object> _items = new List<object>();
 
         internal ManagedObjectCollection(WorkItem workItem)
         {
             _workItem = workItem;
         }
 
-        /// <summary>Builds a new object in the WorkItem and keeps it there.</summary>
+        /// <summary>Builds a new object in the WorkItem, with its command handlers and subscriptions.</summary>
         public TItem AddNew<TItem>()
         {
             return (TItem)AddNew(typeof(TItem));
@@ -244,15 +238,12 @@ namespace Microsoft.Practices.CompositeUI
 
         internal object AddNew(Type type)
         {
-            object item = _workItem.Build(type);
-            _items.Add(item);
-            return item;
+            return _workItem.Build(type);
         }
 
         /// <summary>Takes the object out of the WorkItem with its command handlers and subscriptions.</summary>
         public void Remove(object item)
         {
-            _items.Remove(item);
             _workItem.Forget(item);
         }
     }

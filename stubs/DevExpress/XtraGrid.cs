@@ -47,9 +47,14 @@ namespace DevExpress.XtraGrid
         {
             if (IsCurrentCellInEditMode && !EndEdit() || !SetCurrentCellAddressCore(columnIndex, rowIndex, true, true, false))
                 return;
+            SelectFocusedRow();
+        }
+
+        private void SelectFocusedRow()
+        {
             ClearSelection();
-            if (rowIndex >= 0)
-                Rows[rowIndex].Selected = true;
+            if (CurrentCellAddress.Y >= 0)
+                Rows[CurrentCellAddress.Y].Selected = true;
         }
 
         // Leaving a row asks the view, unless the row goes because its data item went.
@@ -65,12 +70,8 @@ namespace DevExpress.XtraGrid
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            int row = CurrentCellAddress.Y;
-            if (row >= 0 && !Rows[row].Selected)
-            {
-                ClearSelection();
-                Rows[row].Selected = true;
-            }
+            if (CurrentCellAddress.Y >= 0 && !Rows[CurrentCellAddress.Y].Selected)
+                SelectFocusedRow();
         }
     }
 }
