@@ -94,9 +94,8 @@ namespace MamClient2.UserStation
                 if (selRole != null)
                 {
                     string newName = e.Value as string;
-                    // A null value would throw here, since Trim is called before the emptiness
-                    // check; a whitespace-only name counts as empty.
-                    if (String.IsNullOrEmpty(newName.Trim()))
+                    // A null or whitespace-only name counts as empty.
+                    if (String.IsNullOrWhiteSpace(newName))
                     {
                         e.ErrorText = Resources.RoleNameCannotBeEmpty;
                         e.Valid = false;

@@ -152,30 +152,40 @@ namespace MamClient2.UserStation
         [CommandHandler(Constants.CommandNames.UpdateUser)]
         public void SaveModifiedUserAndRoleCmd(object sender, EventArgs args)
         {
-            // The cursor is not reset if an update throws partway through.
             Cursor.Current = Cursors.WaitCursor;
-            // IsModified returns false for a role with a different id, so each row updates at most
-            // its own role and the inner loop stops after the first match.
-            IEnumerable<MamRole> oriRoles = _userMgr.Roles;
-            foreach (RoleRow row in View.Rows)
+            try
             {
-                foreach (MamRole oriRole in oriRoles)
+                // IsModified returns false for a role with a different id, so each row updates at most
+                // its own role and the inner loop stops after the first match.
+                IEnumerable<MamRole> oriRoles = _userMgr.Roles;
+                foreach (RoleRow row in View.Rows)
                 {
-                    if(row.IsModified(oriRole))
+                    foreach (MamRole oriRole in oriRoles)
                     {
-                        oriRole.Name = row.RoleName;
-                        oriRole.Rights = row.Rights;
-                        oriRole.ManageRights = row.ManageRights;
-                        _userMgr.UpdateRole(oriRole);
-                        break;
+                        if(row.IsModified(oriRole))
+                        {
+                            oriRole.Name = row.RoleName;
+                            oriRole.Rights = row.Rights;
+                            oriRole.ManageRights = row.ManageRights;
+                            _userMgr.UpdateRole(oriRole);
+                            break;
+                        }
                     }
                 }
+                // Role definitions are saved before the user's active role ids are published, then the
+                // view is marked unmodified so the next user switch does not prompt again; a failed save
+                // leaves it modified.
+                FireRequireSaveActiveRoles(View.ActiveRoles);
+                View.SetUnmodified();
             }
-            // Role definitions are saved before the user's active role ids are published, then the
-            // view is marked unmodified so the next user switch does not prompt again.
-            FireRequireSaveActiveRoles(View.ActiveRoles);
-            View.SetUnmodified();
-            Cursor.Current = Cursors.Default;
+            catch (Exception ex)
+            {
+                _msgBoxSvc.ShowError(ex.Message);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
         }
         #endregion
 
@@ -206,13 +216,13 @@ namespace MamClient2.UserStation
             // 用户选择No: 用户选择不保存,因此控件未提交,为了父控件信号同值统一确认，放弃保存返回success-->Data = true
             // 默认情况， View.IsModified == false: archieved->Data = true
 
-            eventArgs.Data = true;  // 默认情况，如果文件已经修改，但用户已经选择保存按钮，则认为父控件认为已经保存成功，尽管父控件可能实际已经不能保存成功(如：文件已修改)
+            eventArgs.Data = true;  // Yes leaves the user only when the save succeeded, which leaves the view unmodified.
             if (View.IsModified)
             {
                 DialogResult retVal = _msgBoxSvc.AskYesNoCancel(Properties.Resources.RoleSettingOfUserIsModified_SaveIt, Properties.Resources.SaveRoleSetting);
                 if (retVal == DialogResult.Yes)
                     WorkItem.Commands[Constants.CommandNames.UpdateUser].Execute();
-                eventArgs.Data = (retVal == DialogResult.Yes || retVal == DialogResult.No);
+                eventArgs.Data = (retVal == DialogResult.Yes && !View.IsModified || retVal == DialogResult.No);
             }
         }
     }

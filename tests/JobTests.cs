@@ -185,6 +185,16 @@ namespace MamClient2.UserStation.Tests
                 station.Button(Resources.SaveRoleSetting).PerformClick();
                 Assert.Equal(UserRights.CanUpload | UserRights.CanCatalog | UserRights.CanDownload, station.Server.Roles.Last().Rights);
                 Assert.Equal(new[] { 1, 2 }, station.Server.Users.First().RoleIdList);
+
+                // A save that the server refuses shows why, and Yes on leaving the user then stays on it.
+                station.Server.UpdateRole(new MamRole(2) { Name = "Ops" });
+                station.Server.AddRole(new MamRole { Name = "Operators" });
+                station.RoleGrid.Rows[1].Cells["colIsSelected"].Value = false;
+                Station.Select(station.UserGrid, 1);
+                Assert.Equal(new[] { Resources.RoleSettingOfUserIsModified_SaveIt, "A role named 'Operators' already exists." }, station.Messages);
+                Assert.Equal(0, station.UserGrid.CurrentCell.RowIndex);
+                Assert.Equal(new[] { 1, 2 }, station.Server.Users.First().RoleIdList);
+                Assert.Equal(Cursors.Default, Cursor.Current);
             }
         }
 
