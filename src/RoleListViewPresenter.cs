@@ -216,12 +216,13 @@ namespace MamClient2.UserStation
             // 用户选择No: 用户选择不保存,因此控件未提交,为了父控件信号同值统一确认，放弃保存返回success-->Data = true
             // 默认情况， View.IsModified == false: archieved->Data = true
 
-            eventArgs.Data = true;  // Yes leaves the user only when the save succeeded, which leaves the view unmodified.
+            eventArgs.Data = true;
             if (View.IsModified)
             {
                 DialogResult retVal = _msgBoxSvc.AskYesNoCancel(Properties.Resources.RoleSettingOfUserIsModified_SaveIt, Properties.Resources.SaveRoleSetting);
                 if (retVal == DialogResult.Yes)
                     WorkItem.Commands[Constants.CommandNames.UpdateUser].Execute();
+                // Yes leaves the user only when the save succeeded, which leaves the view unmodified.
                 eventArgs.Data = (retVal == DialogResult.Yes && !View.IsModified || retVal == DialogResult.No);
             }
         }
