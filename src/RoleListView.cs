@@ -139,9 +139,9 @@ namespace MamClient2.UserStation
         public void Display(IEnumerable<MamRole> roleList)
         {
             roleRowBindingSource.Clear();
-            foreach (MamRole user in roleList)
+            foreach (MamRole role in roleList)
             {
-                roleRowBindingSource.Add(new RoleRow(user));
+                roleRowBindingSource.Add(new RoleRow(role));
             }
         }
 
