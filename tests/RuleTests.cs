@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MamClient2.UserStation.Tests
 {
-    /// <summary>The rules the jobs rest on.</summary>
+    /// <summary>The rules the station's features rest on.</summary>
     public class RuleTests
     {
         [Theory]

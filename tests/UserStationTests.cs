@@ -8,8 +8,8 @@ using Xunit;
 
 namespace MamClient2.UserStation.Tests
 {
-    /// <summary>One test a job, run through the shell as a user runs it.</summary>
-    public class JobTests
+    /// <summary>One test per feature, run through the shell as a user runs it.</summary>
+    public class UserStationTests
     {
         [Fact]
         public void StartShowsTheStationWithItsMenusAndLists()
